@@ -1,6 +1,9 @@
 using System;
 using System.Drawing;
+using System.IO;
 using MWSInterfaces;
+using MWSPrivateInterfaces;
+using Resources;
 
 namespace Example
 {
@@ -13,6 +16,13 @@ namespace Example
 			PluginLogging.IncomingLogMessage += (line, colour) => Console.WriteLine("log [" + colour.Name + "] " + line);
 			PluginLogging.WriteToLog("example started", Color.Green);
 			PluginLogging.WriteToLog("a warning line", Color.Orange);
+
+			// 004_Resources: an embedded resource through IMWSResource
+			IMWSResource resource = new StreamCapture();
+			using (Stream stream = resource.GetResourceStream("Resources.placeholder.png"))
+			{
+				Console.WriteLine("resource Resources.placeholder.png: " + stream.Length + " bytes");
+			}
 		}
 	}
 }

@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace MWSPrivateInterfaces
+{
+	public interface IMWSResource
+	{
+		Stream GetResourceStream(string NamePath);
+	}
+}
