@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using MWSInterfaces;
+using NET_ConnectionServer;
 using MWSPrivateInterfaces;
 using Resources;
 
@@ -12,6 +13,19 @@ namespace Example
 		[STAThread]
 		static void Main()
 		{
+			// 001_NETConnectionServer: a consumer and a producer linked through the stand-in
+			ConnectionServer.InitializeSockets();
+			ConnectionServer consumer = new ConnectionServer(), producer = new ConnectionServer();
+			consumer.OnString += s => Console.WriteLine("consumer got string: " + s);
+			consumer.SignalReady();
+			producer.SignalReady();
+			Connection channel = consumer.CreateConnection(1);
+			channel.OnSignal += f => Console.WriteLine("consumer got signal: " + f);
+			producer.CreateConnection(1).Send(EEventType.ETYPE_SIGNAL, 42.5f);
+			producer.SendStringMessage("hello from the producer");
+			Console.WriteLine("consumer " + consumer.Type + ", producer " + producer.Type + ", connected: " + producer.IsConnected);
+			ConnectionServer.ShutdownSockets();
+
 			// 003_MWSInterfaces: the shared log channel
 			PluginLogging.IncomingLogMessage += (line, colour) => Console.WriteLine("log [" + colour.Name + "] " + line);
 			PluginLogging.WriteToLog("example started", Color.Green);

@@ -37,6 +37,10 @@ namespace NET_ConnectionServer
 		public ConnectionServer()
 		{
 			m_ccs = new COMConnectionServer();
+			m_ccs.OnConnect += m_ccs_OnConnect;
+			m_ccs.OnDisConnect += m_ccs_OnDisConnect;
+			m_ccs.OnClientID += m_ccs_OnClientID;
+			m_ccs.OnString += m_ccs_OnString;
 		}
 
 		public event evtVoid OnConnect;
