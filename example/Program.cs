@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using BIOEXPLORERCLIENTLib;
+using BioExplorer;
 using MWSInterfaces;
 using NET_ConnectionServer;
 using MWSPrivateInterfaces;
@@ -37,6 +39,19 @@ namespace Example
 			{
 				Console.WriteLine("resource Resources.placeholder.png: " + stream.Length + " bytes");
 			}
+
+			// 005_BIOEXPLORERCLIENTLib: the client's events through the stand-in component
+			var device = new BioExplorerStandIn();
+			BioExplorerClient client = device;
+			client.OnConnect += (name, hr) => Console.WriteLine("client connected to " + name + ", hr " + hr);
+			client.OnChannelAdded += (id, name, rate) => Console.WriteLine("channel " + id + " " + name + " at " + rate + " Hz");
+			client.OnChannelSamples += (int id, ref double first, int count) => Console.WriteLine("channel " + id + ": " + count + " samples, first " + first);
+			client.Initialize();
+			client.Connect("local");
+			device.AddChannel(1, "EEG", 256);
+			device.SendSamples(1, new[] { 0.1, 0.2, 0.3 });
+			Console.WriteLine("IsConnected: " + client.IsConnected());
+			device.Dispose();
 		}
 	}
 }
