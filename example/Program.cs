@@ -1,8 +1,10 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using BIOEXPLORERCLIENTLib;
 using BioExplorer;
+using Emotiv;
 using MWSInterfaces;
 using NET_ConnectionServer;
 using MWSPrivateInterfaces;
@@ -52,6 +54,16 @@ namespace Example
 			device.SendSamples(1, new[] { 0.1, 0.2, 0.3 });
 			Console.WriteLine("IsConnected: " + client.IsConnected());
 			device.Dispose();
+
+			// 002_ContactQualityViewer: a window holding the control, fed with one reading; the example ends when it is closed
+			var quality = new EdkDll.EE_EEG_ContactQuality_t[16];
+			for (int i = 0; i < quality.Length; i++) quality[i] = (EdkDll.EE_EEG_ContactQuality_t)(i % 4);
+			var viewer = new ContactQualityViewer.ContactQualityViewer();
+			var form = new Form { Text = "Contact quality", ClientSize = viewer.Size };
+			form.Controls.Add(viewer);
+			form.Shown += (sender, e) => viewer.UpdateEmoState(new EmoState(EdkDll.EE_SignalStrength_t.GOOD_SIGNAL, quality));
+			Console.WriteLine("contact quality window open; close it to end");
+			Application.Run(form);
 		}
 	}
 }
