@@ -6,8 +6,8 @@ using BIOEXPLORERCLIENTLib;
 using BioExplorer;
 using Emotiv;
 using MWSInterfaces;
-using NET_ConnectionServer;
 using MWSPrivateInterfaces;
+using NET_ConnectionServer;
 using Resources;
 
 namespace Example
