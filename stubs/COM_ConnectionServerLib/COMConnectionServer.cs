@@ -24,7 +24,10 @@ namespace COM_ConnectionServerLib
 
 		public int nSamplingRate;
 		public int Type { get; private set; }
-		public bool IsConnected { get; private set; }
+		public bool IsConnected
+		{
+			get { return m_peers.Count > 0; }
+		}
 		public bool IsProducer
 		{
 			get { return (Type & 0x1) != 0; }
@@ -41,7 +44,6 @@ namespace COM_ConnectionServerLib
 			foreach( COMConnectionServer server in s_servers )
 			{
 				bool bLinked = server.IsConnected;
-				server.IsConnected = false;
 				server.Type = 0;
 				server.m_peers.Clear();
 				if( bLinked && server.OnDisConnect != null ) server.OnDisConnect();
@@ -67,7 +69,6 @@ namespace COM_ConnectionServerLib
 			Type = 0x1;
 			m_peers.Add( s_consumer );
 			s_consumer.m_peers.Add( this );
-			IsConnected = s_consumer.IsConnected = true;
 			s_consumer.Connected();
 			Connected();
 		}
