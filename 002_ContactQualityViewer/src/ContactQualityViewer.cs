@@ -349,6 +349,12 @@ namespace ContactQualityViewer
             {
                 components.Dispose();
             }
+            if (disposing && (_sensorPen != null))
+            {
+                _sensorPen.Dispose();
+                foreach (SolidBrush brush in _cqBrush.Values)
+                    brush.Dispose();
+            }
             base.Dispose(disposing);
         }
 
