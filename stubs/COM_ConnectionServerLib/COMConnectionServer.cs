@@ -166,7 +166,7 @@ namespace COM_ConnectionServerLib
 
 		public void Send_String( short nType, string s )
 		{
-			foreach( COMConnectionServer peer in m_server.m_peers ) peer.Receive( s );
+			m_server.SendStringMessage( s );
 		}
 
 		public void SetScale( short nType, float f )
