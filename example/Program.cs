@@ -17,7 +17,7 @@ namespace Example
 		[STAThread]
 		static void Main()
 		{
-			// 001_NETConnectionServer: a consumer and a producer linked through the stand-in
+			// NET_ConnectionServer: a consumer and a producer linked through the stand-in
 			ConnectionServer.InitializeSockets();
 			ConnectionServer consumer = new ConnectionServer(), producer = new ConnectionServer();
 			consumer.OnString += s => Console.WriteLine("consumer got string: " + s);
@@ -30,19 +30,19 @@ namespace Example
 			Console.WriteLine("consumer " + consumer.Type + ", producer " + producer.Type + ", connected: " + producer.IsConnected);
 			ConnectionServer.ShutdownSockets();
 
-			// 003_MWSInterfaces: the shared log channel
+			// MWSInterfaces: the shared log channel
 			PluginLogging.IncomingLogMessage += (line, colour) => Console.WriteLine("log [" + colour.Name + "] " + line);
 			PluginLogging.WriteToLog("example started", Color.Green);
 			PluginLogging.WriteToLog("a warning line", Color.Orange);
 
-			// 004_Resources: an embedded resource through IMWSResource
+			// Resources: an embedded resource through IMWSResource
 			IMWSResource resource = new StreamCapture();
 			using (Stream stream = resource.GetResourceStream("Resources.placeholder.png"))
 			{
 				Console.WriteLine("resource Resources.placeholder.png: " + stream.Length + " bytes");
 			}
 
-			// 005_BIOEXPLORERCLIENTLib: the client's events through the stand-in component
+			// BIOEXPLORERCLIENTLib: the client's events through the stand-in component
 			var device = new BioExplorerStandIn();
 			BioExplorerClient client = device;
 			client.OnConnect += (name, hr) => Console.WriteLine("client connected to " + name + ", hr " + hr);
@@ -55,7 +55,7 @@ namespace Example
 			Console.WriteLine("IsConnected: " + client.IsConnected());
 			device.Dispose();
 
-			// 002_ContactQualityViewer: a window holding the control, fed with one reading; the example ends when it is closed
+			// ContactQualityViewer: a window holding the control, fed with one reading; the example ends when it is closed
 			var quality = new EdkDll.EE_EEG_ContactQuality_t[16];
 			for (int i = 0; i < quality.Length; i++) quality[i] = (EdkDll.EE_EEG_ContactQuality_t)(i % 4);
 			var viewer = new ContactQualityViewer.ContactQualityViewer();
