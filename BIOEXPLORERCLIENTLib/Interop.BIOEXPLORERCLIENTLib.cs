@@ -36,9 +36,9 @@ namespace BIOEXPLORERCLIENTLib
         /// Every helper receives every event from the COM object. A null delegate means this helper
         /// was not created for that event, so the call is ignored.
         /// </summary>
-        public void OnConnect(string ServerName, int ServerPort)
+        public void OnConnect(string ServerName, int hrConnect)
         {
-            if (m_OnConnectDelegate != null) m_OnConnectDelegate(ServerName, ServerPort);
+            if (m_OnConnectDelegate != null) m_OnConnectDelegate(ServerName, hrConnect);
         }
 
         public void OnChannelAdded(int ChannelID, string ChannelName, double SampleRate)
