@@ -151,14 +151,11 @@ namespace BIOEXPLORERCLIENTLib
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint aPoint = null;
             // Interface ID passed to FindConnectionPoint to pick the event interface's connection
             // point on the container.
-            System.Guid IID_Event = new System.Guid(new byte[] { 
-                0x83, 0x2b, 0xf4, 0xac, 0xc6, 0xd1, 0x5a, 0x44, 0x86, 0x8a, 0x71, 0x27, 0xc9, 0xef, 0x35, 0xb5 });
+            System.Guid IID_Event = typeof(_DBioExplorerClientEvents).GUID;
 
-            m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out aPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)aPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_Event, out m_ConnectionPoint);
             // A fresh list per Init. Helpers from before the last release are not carried over.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
