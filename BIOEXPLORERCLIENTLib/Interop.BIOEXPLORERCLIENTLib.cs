@@ -182,13 +182,10 @@ namespace BIOEXPLORERCLIENTLib
                     // One helper and one COM connection per handler. Adding the same delegate
                     // twice gives two helpers, and the handler runs twice per event.
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
                     // If Advise throws, the helper is never stored in the list and the handler is
-                    // not added.
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    // The cookie must be kept on the helper; the remove accessor has nothing else
-                    // to pass to Unadvise.
-                    helper.m_dwCookie = intHelper;
+                    // not added. The cookie must be kept on the helper; the remove accessor has
+                    // nothing else to pass to Unadvise.
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     // The delegate is set after Advise. An event that arrives between the two
                     // finds it still null and is not passed on.
                     helper.m_OnConnectDelegate = value;
@@ -259,9 +256,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnChannelAddedDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -309,9 +304,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnChannelRemovedDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -359,9 +352,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnChannelSampleRateChangedDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -409,9 +400,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnChannelNameChangedDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -461,9 +450,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnChannelSamplesDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -511,9 +498,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnPlayDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -561,9 +546,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnPauseDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -611,9 +594,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnStopDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -661,9 +642,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnServerAddedDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -711,9 +690,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnServerRemovedDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -761,9 +738,7 @@ namespace BIOEXPLORERCLIENTLib
                     }
 
                     BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper helper = new BIOEXPLORERCLIENTLib._DBioExplorerClientEvents_SinkHelper();
-                    int intHelper = 0;
-                    m_ConnectionPoint.Advise(helper, out intHelper);
-                    helper.m_dwCookie = intHelper;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OnDisconnectDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
