@@ -294,13 +294,13 @@ namespace ContactQualityViewer
 		{
 			int bWidth = img.Width;
 			int bHeight = img.Height;
-			float bAspect = (float)this.Width / (float)bWidth;
-			float cAspect = (float)this.Height / (float)bHeight;
-			float aspect = cAspect < bAspect ? cAspect : bAspect;
+			float widthRatio = (float)this.Width / (float)bWidth;
+			float heightRatio = (float)this.Height / (float)bHeight;
+			float scaleRatio = heightRatio < widthRatio ? heightRatio : widthRatio;
 			// The uniform factor is the smaller of the two ratios, so the whole image fits inside
 			// the control. With ImageLayout.Center it is then centred.
-			int newWidth = (int)(bWidth * aspect); // The New width of the image based on the control size
-			int newHeight = (int)(bHeight * aspect);
+			int newWidth = (int)(bWidth * scaleRatio); // The New width of the image based on the control size
+			int newHeight = (int)(bHeight * scaleRatio);
 
 			Bitmap newImg = new Bitmap(newWidth, newHeight);
 
