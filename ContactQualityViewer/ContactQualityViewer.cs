@@ -123,7 +123,7 @@ namespace ContactQualityViewer
 			bool refreshControl = false;
 			// This scans every channel in the enum, not only the sensors drawn, so a change on an
 			// undrawn channel also triggers a refresh.
-			foreach (EE_InputChannels_t eCh in (EE_InputChannels_t[])Enum.GetValues(typeof(EE_InputChannels_t)))
+			foreach (EE_InputChannels_t eCh in Enum.GetValues(typeof(EE_InputChannels_t)))
 			{
 				EE_EEG_ContactQuality_t cq = GetContactQuality(eCh);
 
@@ -294,8 +294,8 @@ namespace ContactQualityViewer
 		{
 			int bWidth = img.Width;
 			int bHeight = img.Height;
-			float widthRatio = (float)this.Width / (float)bWidth;
-			float heightRatio = (float)this.Height / (float)bHeight;
+			float widthRatio = (float)this.Width / bWidth;
+			float heightRatio = (float)this.Height / bHeight;
 			float scaleRatio = heightRatio < widthRatio ? heightRatio : widthRatio;
 			// The uniform factor is the smaller of the two ratios, so the whole image fits inside
 			// the control. With ImageLayout.Center it is then centred.
